@@ -15,7 +15,7 @@ namespace DAL
             OleDbDataReader dataReader=null;
             try
             {
-                ope.RunSQL(string.Format("select * from [Sheet1$] "), ref dataReader);
+                ope.RunSQL(string.Format("select * from [Sheet1$] "), out dataReader);
             }
             catch (Exception)
             {
