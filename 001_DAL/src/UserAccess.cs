@@ -11,7 +11,7 @@ namespace DAL
 
         public List<User> Get_User(string sUserName)
         {
-            SqlOpe ope=new SqlOpe();
+            using SqlOpe ope=new SqlOpe();
             OleDbDataReader dataReader=null;
             try
             {

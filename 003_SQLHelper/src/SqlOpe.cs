@@ -8,7 +8,7 @@ namespace SQLHelper
     /// SqlOpe 的摘要说明。
 	/// </summary>
 
-	public class SqlOpe
+	public class SqlOpe : IDisposable
 	{
 		private System.Data.OleDb.OleDbConnection myConnection=null;
 
